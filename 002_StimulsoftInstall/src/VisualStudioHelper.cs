@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;
 using EnvDTE;
+using Process = System.Diagnostics.Process;
 
 namespace Stimulsoft.Install
 {
