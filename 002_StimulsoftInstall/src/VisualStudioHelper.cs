@@ -84,8 +84,10 @@ namespace Stimulsoft.Install
 		{
 			try
 			{
-				RegistryKey regkey = Registry.LocalMachine.OpenSubKey(key);
-				return (regkey != null);
+				using(RegistryKey regkey = Registry.LocalMachine.OpenSubKey(key))
+				{
+					return (regkey != null);
+				}
 			}
 			catch
 			{
