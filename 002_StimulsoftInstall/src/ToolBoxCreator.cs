@@ -47,13 +47,18 @@ namespace Stimulsoft.Install
 			}
 		}
 
+		/// <summary>
+		/// A failure is thrown on to the caller, after the environment instance is quit and the
+		/// progress form is closed.
+		/// </summary>
 		public void UpdateTab(string tabName, ArrayList components, ToolboxTabAction action)
 		{
+			InfoForm infoForm = null;
+			DTE dte = null;
 			try
 			{				
 				if(VisualStudioHelper.IsExist)
 				{
-					InfoForm infoForm = null;
 					// The progress form exists only for Install. Uninstall shows no window.
 					if((VisualStudioHelper.Versions.Count>0)&&(action==ToolboxTabAction.Install))
 					{
@@ -76,7 +81,7 @@ namespace Stimulsoft.Install
 							infoForm.Invalidate();
 							Application.DoEvents();
 						}
-						DTE dte = VisualStudioHelper.GetEnvDTEObject("VisualStudio.DTE." + version);
+						dte = VisualStudioHelper.GetEnvDTEObject("VisualStudio.DTE." + version);
 						if(dte!=null)
 						{
 							ToolBox toolBox = GetToolBox(dte);
@@ -134,19 +139,21 @@ namespace Stimulsoft.Install
 							// Closes the environment instance that GetEnvDTEObject created for
 							// this version.
 							dte.Quit();
+							dte = null;
 						}
-					}
-					if(infoForm!=null)
-					{
-						infoForm.Close();
-						infoForm.Dispose();
-						infoForm=null;
 					}
 				}
 			}
-			catch
+			finally
 			{
-
+				if(dte!=null)
+					dte.Quit();
+				if(infoForm!=null)
+				{
+					infoForm.Close();
+					infoForm.Dispose();
+					infoForm=null;
+				}
 			}
 		}
 
