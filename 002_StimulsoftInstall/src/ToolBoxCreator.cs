@@ -15,7 +15,7 @@ namespace Stimulsoft.Install
 		private ToolBox GetToolBox(DTE dte)
 		{
 			dte.ExecuteCommand("View.PropertiesWindow", "");
-			Window window = dte.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
+			Window window = dte.Windows.Item(Constants.vsWindowKindToolbox);
 			return window.Object as ToolBox;
 		}
 		private ToolBoxTab FindTab(ToolBoxTabs tabs, string name)
