@@ -95,8 +95,8 @@ namespace Stimulsoft.Install
 
 				// Asks again while devenv runs and the user picks OK. Cancel goes on with the
 				// environment still running.
-				for(DialogResult x = DialogResult.OK; (VisualStudioHelper.IsOpen) && (x == DialogResult.OK); 
-					x = MessageBox.Show("Setup has found that MS Visual Studio .Net is running.\n" +
+				for(DialogResult answer = DialogResult.OK; (VisualStudioHelper.IsOpen) && (answer == DialogResult.OK); 
+					answer = MessageBox.Show("Setup has found that MS Visual Studio .Net is running.\n" +
 					"Please close it and click the OK (recommended) button to continue the installation process.\n" +
 					"To skip this operation click Cancel.","Setup Wizard", MessageBoxButtons.OKCancel,
 					MessageBoxIcon.Warning) )
@@ -109,10 +109,10 @@ namespace Stimulsoft.Install
 						ArrayList infos = new ArrayList();
 						for(int i=2;i<args.Length;i++)
 						{						
-							string part = Path.GetDirectoryName(Application.ExecutablePath) + @"\..\bin\" + args[i];
+							string assemblyPath = Path.GetDirectoryName(Application.ExecutablePath) + @"\..\bin\" + args[i];
 							// A missing or unloadable file throws. The catch below then shows the
 							// message, and no tab is updated.
-							Assembly assembly = Assembly.LoadFrom(part);
+							Assembly assembly = Assembly.LoadFrom(assemblyPath);
 							if(assembly!=null)
 							{
 								Type[] types = assembly.GetTypes();

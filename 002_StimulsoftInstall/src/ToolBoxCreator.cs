@@ -123,8 +123,8 @@ namespace Stimulsoft.Install
 
 											// The item data is "type, assembly", for example
 											// "A.B.Grid, A.B, Version=...".
-											string part = info.TypeFullName + ", " + info.AssemblyNameOrPath;
-											toolBoxTab.ToolBoxItems.Add("", part, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
+											string itemData = info.TypeFullName + ", " + info.AssemblyNameOrPath;
+											toolBoxTab.ToolBoxItems.Add("", itemData, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
 										}
 										catch(Exception ex)
 										{
