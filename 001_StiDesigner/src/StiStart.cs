@@ -34,7 +34,7 @@ namespace StiDesigner
 
                     // Lowercased with the invariant culture so ".MRT" matches too; other
                     // extensions load nothing.
-                    string extension = Path.GetExtension(filePath).ToLower(System.Globalization.CultureInfo.InvariantCulture);
+                    string extension = Path.GetExtension(filePath).ToLower(CultureInfo.InvariantCulture);
                     switch (extension)
                     {
                         case ".mrt":

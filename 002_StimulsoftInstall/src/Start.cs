@@ -66,8 +66,8 @@ namespace Stimulsoft.Install
 			return false;
 		}
 		
-		[System.STAThreadAttribute()]
-			private static void Main(string[] args)
+		[STAThread]
+		private static void Main(string[] args)
 		{
 			// "html <url>" opens the URL through the shell. Two arguments never reach the branch
 			// below.
@@ -115,8 +115,7 @@ namespace Stimulsoft.Install
 							Assembly assembly = Assembly.LoadFrom(assemblyPath);
 							if(assembly!=null)
 							{
-								Type[] types = assembly.GetTypes();
-								foreach(Type type in types)
+								foreach(Type type in assembly.GetTypes())
 								{
 									if(type.IsAbstract || !type.IsPublic || 
 										(!FindType(type, typeof(Component)) && !FindType(type, typeof(System.Web.UI.Control))))

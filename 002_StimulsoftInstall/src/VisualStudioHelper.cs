@@ -60,8 +60,7 @@ namespace Stimulsoft.Install
 			Type type = Type.GetTypeFromProgID(progId,false);
 			if(type!=null)
 			{
-				Object vsRaw = Activator.CreateInstance(type);
-				return vsRaw as DTE;
+				return Activator.CreateInstance(type) as DTE;
 			}
 			return null;
 		}		
